@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class CharacterCont : MonoBehaviour {
+    
+	// Use this for initialization
+	void Start () {
+	
+	}
+    
+     /// <summary>
+     /// Unity calls this only when this object's CharacterController hits a collider while moving.
+     /// </summary>
+     void OnControllerColliderHit(ControllerColliderHit hit){
+
+                Rigidbody body= hit.collider.attachedRigidbody;
+
+                Debug.Log("saaad");
+     }
+    // Update is called once per frame
+	void Update () {
+	
+	}
+}
