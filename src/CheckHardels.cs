@@ -19,6 +19,7 @@ public class CheckHardels : MonoBehaviour {
             if (other.GetComponent<Collider>().tag == "Player")
             {
                 Debug.Log("hurdle");
+                hurdel.Play();
                 Debug.Log("Sound played");
             }
         

@@ -185,14 +185,14 @@ public class FindLapNo : MonoBehaviour {
     }
    void FindMissingPos()
    {
-       // Needs at least 5 entries in PlaceLabels and HorsesName. Setting j to 5 ends the name
-       // search at the first match.
+       // Needs at least 5 entries in PlaceLabels and HorsesName. For each horse, searches the
+       // labels; setting j to 5 ends the search at the first match.
        for (int i = 0; i < 5; i++)
        {
            exists =0;
            for(int j = 0; j < 5; j++)
            {
-               if (PlaceLabels[i].text == HorsesName[j])
+               if (PlaceLabels[j].text == HorsesName[i])
                {
                    j = 5;
                    exists = 1;
