@@ -23,7 +23,7 @@ Scenes.Add<DestroyMe>("Dust Puff");
 Scenes.Add<DustWork>("Dust Work").dustPartile = new GameObject("Dust");
 var walker = Scenes.Add<Animation>("Walker");
 walker.AddClip(new AnimationClip(), "Walk");
-var points = new[] { new Vector3(0, 0, 4), new Vector3(4, 0, 4), new Vector3(4, 0, 0) }.Select(p => new GameObject("Point") { transform = { position = p } }).ToArray();
+var points = Scenes.Points(new Vector3(0, 0, 4), new Vector3(4, 0, 4), new Vector3(4, 0, 0));
 var anim = walker.gameObject.AddComponent<AnimControler>();
 (anim.myTransform, anim.Points, anim.stop) = (walker.transform, points, 0.5f);
 var wolf = Scenes.Add<NavMeshAgent>("Wolf");

@@ -10,6 +10,9 @@ public static class Scenes
 
     static GameObject[] Objects(string name, int count) => Enumerable.Range(0, count).Select(i => new GameObject(name + i)).ToArray();
 
+    /// <summary>Empty objects at the given positions, such as the points that walkers follow.</summary>
+    public static GameObject[] Points(params Vector3[] positions) => positions.Select(p => new GameObject("Point") { transform = { position = p } }).ToArray();
+
     static T[] Many<T>(string name, int count) where T : Component, new() => Objects(name, count).Select(o => o.AddComponent<T>()).ToArray();
 
     /// <summary>Gives each GameObject field that is still empty an object of its own.</summary>
@@ -58,15 +61,16 @@ public static class Scenes
         var line = Add<FindLapNo>("Finish Line");
         line.SwipeplayerController = Add<Controller>("Player Controller").gameObject;
         line.SwipeplayerController.AddComponent<PlayerControllerr>();
-        line.PannelNew = Add<HudController>("PannelNew").gameObject;
-        line.PannelNew.GetComponent<HudController>().WinPannel = new GameObject("Win Pannel");
+        var hud = Add<HudController>("PannelNew");
+        line.PannelNew = hud.gameObject;
+        hud.WinPannel = new GameObject("Win Pannel");
         line.TimeClock = Add<StopWatch>("TimeClock").gameObject;
         line.BlackBg = Add<Animator>("BlackBg").gameObject;
         line.HorsesList = racers.Skip(1).Select(r => r.gameObject).ToArray();
         line.Stars = Many<ShowMe>("Star", 3).Select(s => s.gameObject).ToArray();
         line.MagnetLists = Objects("Magnet", 5);
         Wire(line);
-        foreach (var hidden in line.MagnetLists.Append(line.GAmeOver).Append(line.PannelNew.GetComponent<HudController>().WinPannel))
+        foreach (var hidden in line.MagnetLists.Append(line.GAmeOver).Append(hud.WinPannel))
             hidden.SetActive(false);
         line.GameOverSound = Add<AudioSource>("Game Over Sound");
         line.totalLaps = Add<UILabel>("Laps");

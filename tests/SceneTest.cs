@@ -13,7 +13,4 @@ public abstract class SceneTest
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
     }
-
-    protected static GameObject[] Points(params Vector3[] positions) =>
-        System.Array.ConvertAll(positions, p => new GameObject("Point") { transform = { position = p } });
 }

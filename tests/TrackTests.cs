@@ -78,7 +78,7 @@ public class TrackTests : SceneTest
         var walker = Scenes.Add<Animation>("Walker");
         var walk = new AnimationClip();
         walker.AddClip(walk, "Walk");
-        var points = Points(new Vector3(6, 0, 0), new Vector3(0, 0, 0));
+        var points = Scenes.Points(new Vector3(6, 0, 0), new Vector3(0, 0, 0));
         var anim = walker.gameObject.AddComponent<AnimControler>();
         (anim.myTransform, anim.Points, anim.range, anim.stop) = (walker.transform, points, 4, 0.5f);
         Engine.Run(1);
@@ -96,7 +96,7 @@ public class TrackTests : SceneTest
     [Fact]
     public void WaypointsPatrolInALoopThenAttackChasesAndJumpsAtThePlayer()
     {
-        var player = Points(new Vector3(0, 0, 10))[0];
+        var player = Scenes.Points(new Vector3(0, 0, 10))[0];
         player.tag = "Player";
         var agent = Scenes.Add<NavMeshAgent>("Wolf");
         agent.stoppingDistance = 0.5f;
@@ -104,7 +104,7 @@ public class TrackTests : SceneTest
         foreach (var clip in new[] { "Walk", "Run Fast", "Attack Jump" })
             anims.AddClip(new AnimationClip(), clip);
         var wolf = agent.gameObject.AddComponent<Waypoints>();
-        wolf.Points = Points(new Vector3(3, 0, 0), new Vector3(0, 0, 0)).Select(p => p.transform).ToArray();
+        wolf.Points = Scenes.Points(new Vector3(3, 0, 0), new Vector3(0, 0, 0)).Select(p => p.transform).ToArray();
         Engine.Run(0.02f);
         Assert.True(anims.IsPlaying("Walk"));
         Assert.Equal(wolf.Points[0].position, agent.destination);
