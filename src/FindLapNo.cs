@@ -75,7 +75,6 @@ public class FindLapNo : MonoBehaviour {
                         PlaceLabels[4].text = "" + col.gameObject.tag;
                         TimerLabels[4].text = "" + StopWatch.TimeStamp;
                         Debug.Log("posCoun:" + posCount);
-                        PlayerPos = posCount;
                         break;
 
                 }
@@ -116,6 +115,7 @@ public class FindLapNo : MonoBehaviour {
                 {
                     Debug.Log("Lap count" + HudController.TargetLapsCountt + "Lapes" + NguiMainContorller.LapsSelected);
                     Time.timeScale = 0.2f;
+                    PlayerPos = posCount;
                     Invoke("BlackBackGround", 3f);
                     Invoke("GameWinDelay", 3.5f);
                     Invoke("FindMissingPos", 2f);
@@ -151,15 +151,15 @@ public class FindLapNo : MonoBehaviour {
 
         // Places 4 and 5 disable the first two stars, places 2 and 3 only the second. First place
         // keeps them all.
-        if(posCount==4 || posCount==5){
+        if(PlayerPos==4 || PlayerPos==5){
             Stars[0].GetComponent<ShowMe>().enabled=false;
             Stars[1].GetComponent<ShowMe>().enabled=false;
         }
-        else if(posCount==3 || posCount==2)
+        else if(PlayerPos==3 || PlayerPos==2)
         {
             Stars[1].GetComponent<ShowMe>().enabled=false;
         }
-        if(posCount==1)
+        if(PlayerPos==1)
         {
             //default
         }

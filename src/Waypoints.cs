@@ -38,9 +38,9 @@ public class Waypoints : MonoBehaviour
     }
     void Update()
     {
-        // This is true once the agent is close enough, so the next point is set before it would
-        // stop.
-        if (agent.remainingDistance < agent.stoppingDistance)
+        // This is true once the agent's path is ready and it is close enough, so the next point is
+        // set before it would stop.
+        if (!agent.pathPending && agent.remainingDistance <= agent.stoppingDistance)
         {
             Debug.Log("remaning distance"+agent.remainingDistance);
             GoToNext();

@@ -69,7 +69,7 @@ public class RaceTests : SceneTest
         Engine.Run(0.2f);
         Assert.True(line.BlackBg.GetComponent<Animator>().GetBool("blackBg"));
         Assert.Equal(1, Time.timeScale);
-        Assert.Equal(new[] { false, false, true }, line.Stars.Select(s => s.GetComponent<ShowMe>().enabled));
+        Assert.Equal(new[] { true, false, true }, line.Stars.Select(s => s.GetComponent<ShowMe>().enabled));
         var win = line.PannelNew.GetComponent<HudController>().WinPannel;
         Engine.Run(0.3f);
         Assert.False(win.activeSelf);

@@ -123,6 +123,18 @@ public class TrackTests : SceneTest
     }
 
     [Fact]
+    public void WaypointsPatrolGoesOnWithNoStoppingDistance()
+    {
+        Scenes.Points(new Vector3(0, 0, 10))[0].tag = "Player";
+        var agent = Scenes.Add<NavMeshAgent>("Wolf");
+        agent.gameObject.AddComponent<Animation>();
+        var wolf = agent.gameObject.AddComponent<Waypoints>();
+        wolf.Points = Scenes.Points(new Vector3(1, 0, 0), new Vector3(0, 0, 0)).Select(p => p.transform).ToArray();
+        Engine.Run(0.6f);
+        Assert.Equal(wolf.Points[1].position, agent.destination);
+    }
+
+    [Fact]
     public void RotateSpinsHalfADegreeEachPhysicsStep()
     {
         var spin = Scenes.Add<rotate>("Magnet");

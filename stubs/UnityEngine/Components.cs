@@ -74,6 +74,8 @@ namespace UnityEngine
         public bool autoBraking = true;
         public Vector3 destination { get => target ?? transform.position; set => target = value; }
         public float remainingDistance => Vector3.Distance(transform.position, destination);
+        /// <summary>Its paths are straight lines, ready as soon as the destination is set.</summary>
+        public bool pathPending => false;
 
         public bool SetDestination(Vector3 target)
         {
