@@ -99,8 +99,8 @@ public class NguiMainContorller : MonoBehaviour
 		Music.value=PlayerPrefs.GetFloat("Music");
 		// The music AudioSource sits on the object tagged MainCamera. Without that tag or
 		// component, these calls fail.
-		GameObject mainDog = GameObject.FindGameObjectWithTag("MainCamera");//MAins sound gets added to camera main
-		mainDog.GetComponent<AudioSource>().volume=PlayerPrefs.GetFloat("Music");
+		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");//MAins sound gets added to camera main
+		mainCamera.GetComponent<AudioSource>().volume=PlayerPrefs.GetFloat("Music");
 		// Player1 to Player4 map to spritesLocks indexes 0 to 3.
 		if (PlayerPrefs.GetInt ("Player1") == 1) {
 						spritesLocks [0].SetActive (false);
@@ -277,21 +277,21 @@ public class NguiMainContorller : MonoBehaviour
 		MusicVal=Music.value;
 		PlayerPrefs.SetFloat("Music",MusicVal);
 		Debug.Log(""+MusicVal);
-		GameObject mainDog = GameObject.FindGameObjectWithTag("MainCamera");
-		 mainDog.GetComponent<AudioSource>().volume=MusicVal;
+		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		 mainCamera.GetComponent<AudioSource>().volume=MusicVal;
 	}
 	void AudioOff()
 	{
 		Debug.Log("mainSoundOFF");
-		GameObject mainDog = GameObject.FindGameObjectWithTag("MainCamera");
-		mainDog.GetComponent<AudioSource> ().mute = true;
+		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		mainCamera.GetComponent<AudioSource> ().mute = true;
 		PlayerPrefs.SetInt("MusicStatus",0);
 	}
 	void AudioON()
 	{
 		Debug.Log("mainSoundOn");
-		GameObject mainDog = GameObject.FindGameObjectWithTag("MainCamera");
-		mainDog.GetComponent<AudioSource> ().mute = false;
+		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		mainCamera.GetComponent<AudioSource> ().mute = false;
 
 		PlayerPrefs.SetInt("MusicStatus",1);
 	}
