@@ -12,8 +12,6 @@ public class CharacterCont : MonoBehaviour {
      /// </summary>
      void OnControllerColliderHit(ControllerColliderHit hit){
 
-                Rigidbody body= hit.collider.attachedRigidbody;
-
                 Debug.Log("saaad");
      }
     // Update is called once per frame

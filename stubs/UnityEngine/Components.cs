@@ -53,12 +53,7 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
     }
 
-    public class Collider : Component
-    {
-        public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
-    }
-
-    public class Rigidbody : Component { }
+    public class Collider : Component { }
 
     public class ControllerColliderHit
     {
